@@ -89,6 +89,8 @@ internal class XNotifyIcon
 
     private void OnMenuExit(object sender, System.EventArgs eventArgs)
     {
+        // Hidden first, or the icon stays in the tray after the program has closed.
+        mNotifyIcon.Visible = false;
         Exit();
     }
 }
