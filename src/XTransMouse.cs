@@ -12,8 +12,7 @@ namespace zClock;
 internal class XTransMouse
 {
     /// <summary>
-    /// These constants match the literals used below: -20 is GWL_EXSTYLE, 0x20 is WS_EX_TRANSPARENT
-    /// and 0x80 is WS_EX_TOOLWINDOW.
+    /// The Win32 values WS_EX_TRANSPARENT, WS_EX_TOOLWINDOW and GWL_EXSTYLE.
     /// </summary>
     private const int WsExTransparent = 32;
 
@@ -34,15 +33,15 @@ internal class XTransMouse
     public static void Enable(System.Windows.Window wnd, bool enable)
     {
         nint handle = new WindowInteropHelper(wnd).Handle;
-        uint windowLong = GetWindowLong(handle, -20);
+        uint windowLong = GetWindowLong(handle, GwlExstyle);
         if (enable)
         {
-            SetWindowLong(handle, -20, windowLong | 0x20);
+            SetWindowLong(handle, GwlExstyle, windowLong | WsExTransparent);
         }
         else
         {
             // Clears only bit 0x20 and leaves the other style bits as they were.
-            SetWindowLong(handle, -20, (uint)(windowLong & 0xFFFFFFDFu));
+            SetWindowLong(handle, GwlExstyle, windowLong & 0xFFFFFFDFu);
         }
     }
 
@@ -52,7 +51,7 @@ internal class XTransMouse
     public static void DisableAltTab(System.Windows.Window window)
     {
         nint handle = new WindowInteropHelper(window).Handle;
-        uint windowLong = GetWindowLong(handle, -20);
-        SetWindowLong(handle, -20, windowLong | 0x80);
+        uint windowLong = GetWindowLong(handle, GwlExstyle);
+        SetWindowLong(handle, GwlExstyle, windowLong | WsExTOOLWINDOW);
     }
 }
