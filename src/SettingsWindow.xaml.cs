@@ -35,7 +35,7 @@ public partial class SettingsWindow : Window
 
     public delegate void XSettingsWnd_SetFont(string fontName);
 
-    public delegate void XSettingsWnd_SetNetworkSpeed(bool enbale);
+    public delegate void XSettingsWnd_SetNetworkSpeed(bool enable);
 
     /// <summary>
     /// All of these must be assigned before the user touches a control, because the handlers call
